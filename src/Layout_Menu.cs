@@ -282,6 +282,8 @@ public virtual void  Start (  )
 	rctWindow_About    =new Rect(UI_BORDER_X*3f,UI_CELL*1, UI_CELL*40,UI_CELL*38);
 	dialogRect    = new Rect(UI_DIALOG_X,UI_DIALOG_Y,UI_DIALOG_W,UI_DIALOG_H);
 
+    stringAccount = PlayerPrefs.GetString("account", stringAccount);
+
     var resolutions = Screen.resolutions;
 
     var str = "resolutions supported=\n";
@@ -460,6 +462,7 @@ public virtual void  DoMyWindow ( int windowID  )
                     // The static init receives the credentials; the looked-up instance is only
                     // logged.
                     MyDemo.init(stringAccount,stringPassword);
+                    if(isRemember) PlayerPrefs.SetString("account",stringAccount);
                 }
                 GUILayout.EndVertical();
               }
