@@ -132,11 +132,11 @@ private float fltSliderValue = 0.5f;
 private float fltScrollerValue = 0.5f;
 
 /// <summary>
-/// Screen size is read at construction and all layout is derived from one cell of 8 reference
-/// pixels scaled by width; Start recomputes it with different border and dialog sizes, and those
-/// values are what OnGUI draws with.
+/// Screen size is read in Awake (the engine allows no Screen calls in a constructor) and all layout
+/// is derived from one cell of 8 reference pixels scaled by width; Start recomputes it with
+/// different border and dialog sizes, and those values are what OnGUI draws with.
 /// </summary>
-public Layout_Menu()
+private void initLayout()
 {
     _scaleRelationX =  Screen.width/nativeScreenWidth;
     _scaleRelationY =  Screen.height/nativeScreenHeight;
@@ -208,6 +208,7 @@ public Layout_Menu()
 
 public virtual void  Awake (  )
 {
+    initLayout();
     ScreenParameter.updateScale(1);
 
 	Paladin.Util.Utility.guiAlpha=1.0f;
@@ -215,8 +216,7 @@ public virtual void  Awake (  )
 
 public virtual void  Start (  )
 {
-    // Recomputed here because the screen size read in the constructor may not match the size at
-    // Start.
+    // Recomputed here because the screen size read in Awake may not match the size at Start.
     _scaleRelationX =  Screen.width/nativeScreenWidth;
     _scaleRelationY =  Screen.height/nativeScreenHeight;
 
@@ -557,8 +557,9 @@ public virtual void  showDialog ( int windowID  )
 
 	GUI.BringWindowToFront(1);
     GUI.FocusWindow(1);
-    // Consumes the current event so the main window behind does not also handle it.
-    Event.current.Use();
+    // Consumes the current input event so the main window behind does not also handle it; layout
+    // and repaint events are left for every window.
+    if(Event.current.type!=EventType.Layout && Event.current.type!=EventType.Repaint) Event.current.Use();
 	
 }
 

@@ -36,6 +36,7 @@ public class JobTests : IDisposable
         Assert.Contains("DisplayInfo242:800x480 DPI:240 Scale:2\n", output);
         Assert.Contains("DisplayInfo-242:1024x768 DPI:132 Scale:1.5625\n", output);
         Assert.Contains("Window 1 \"Info\"", output);
+        Assert.DoesNotContain("event was used", output);
     }
 
     [Fact]

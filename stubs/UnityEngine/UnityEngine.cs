@@ -171,14 +171,20 @@ namespace UnityEngine
         public static bool GetKeyDown(KeyCode key) => keyDown == key;
     }
 
-    public enum EventType { MouseDown, MouseUp, MouseDrag, Repaint, Used }
+    public enum EventType { MouseDown, MouseUp, MouseDrag, Layout, Repaint, Used }
 
     public class Event
     {
         public static Event current = new();
         public EventType type = EventType.Repaint;
         public Vector2 mousePosition, delta;
-        public void Use() => type = EventType.Used;
+
+        // As in the engine, layout and repaint events are not to be used: every control needs them.
+        public void Use()
+        {
+            if (type is EventType.Layout or EventType.Repaint) Debug.Log("Warning: a " + type + " event was used");
+            type = EventType.Used;
+        }
     }
 
     public static class Debug
