@@ -330,7 +330,7 @@ public virtual void  OnGUI (  )
     // active; guiSkin must have at least setting_style+1 entries.
     if(setting_style!=0) GUI.skin = guiSkin[setting_style];
 
-    // Window IDs 0 and 1 must stay distinct; showDialog refers to its own window by the literal 1.
+    // Window IDs 0 and 1 must stay distinct; showDialog brings its own window to the front.
     rctWindow_Main = GUILayout.Window(0, rctWindow_Main, DoMyWindow, "Main Menu");
 
     if(isshowDialog) dialogRect = GUILayout.Window(1, dialogRect, showDialog, "Info");
@@ -542,8 +542,6 @@ public virtual void  screenPrint ( string str  )
 public virtual void  showDialog ( int windowID  )
 {
 	
-	var scroll = Event.current.type == EventType.MouseDown;
-	
 	scrollInfoPosition  = GUILayout.BeginScrollView (scrollInfoPosition, GUILayout.Height (UI_XLITEM_HEIGHT));
 	
 	GUILayout.Label(dialogString);
@@ -555,8 +553,8 @@ public virtual void  showDialog ( int windowID  )
 	// Dragging has to be set up after the OK button so the button still receives clicks.
 	GUI.DragWindow();
 
-	GUI.BringWindowToFront(1);
-    GUI.FocusWindow(1);
+	GUI.BringWindowToFront(windowID);
+    GUI.FocusWindow(windowID);
     // Consumes the current input event so the main window behind does not also handle it; layout
     // and repaint events are left for every window.
     if(Event.current.type!=EventType.Layout && Event.current.type!=EventType.Repaint) Event.current.Use();
